@@ -1,0 +1,65 @@
+// Does the engine's part for a walk-through: builds the menu and the first level in code and runs frames.
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+Sprite closedDoor = new Sprite(), openDoor = new Sprite(), greenTower = new Sprite();
+void Say(string step, string state) => Console.WriteLine($"{step}: build index {SceneManager.GetActiveScene().buildIndex}; {state}");
+
+new GameObject().AddComponent<PlayGame>().LoadScene(0);
+Say("Play pressed", "first level");
+
+var player = new GameObject { tag = "Player" };
+var body = player.AddComponent<Rigidbody2D>();
+var anim = player.AddComponent<Animator>();
+player.AddComponent<SpriteRenderer>();
+player.AddComponent<Collider2D>();
+player.AddComponent<Player>();
+var cam = new GameObject { tag = "MainCamera" };
+cam.AddComponent<Camera>();
+var follow = cam.AddComponent<CameraController>();
+follow.Player = player.transform;
+follow.Pos = new Vector3(0f, 0f, -10f);
+var wave = Engine.Prefab();
+wave.tag = "Projectile";
+wave.AddComponent<Rigidbody2D>();
+wave.AddComponent<ProjectileCode>();
+var gun = player.AddComponent<WaveGun>();
+gun.arm = new GameObject();
+gun.shootPt = new GameObject().transform;
+gun.wavePrefab = wave;
+var weapons = player.AddComponent<WeaponSwitch>();
+weapons.baritone = new GameObject();
+weapons.trumpet = new GameObject();
+var tower = new GameObject { tag = "Reciever" };
+tower.transform.position = new Vector3(6f, 2f, 0f);
+tower.AddComponent<SpriteRenderer>();
+var reciever = tower.AddComponent<Reciever>();
+reciever.greenTower = greenTower;
+var doorway = new GameObject();
+var doorSprite = doorway.AddComponent<SpriteRenderer>();
+doorway.AddComponent<Collider2D>().isTrigger = true;
+var door = doorway.AddComponent<ActualDoorOpen>();
+door.openDoor = openDoor;
+door.closeDoor = closedDoor;
+
+Engine.Frame();
+Say("Level built", $"baritone {weapons.baritone.activeSelf}, door closed {doorSprite.sprite == closedDoor}");
+Input.SetAxis("Horizontal", 1f);
+Engine.Frame();
+Say("Running right", $"velocity ({body.velocity.x}, {body.velocity.y}), Running {anim.GetBool("Running")}, Flipped {anim.GetBool("Flipped")}");
+Input.SetAxis("Horizontal", 0f);
+Input.Press("2");
+Engine.Frame();
+Say("Pressed 2", $"trumpet {weapons.trumpet.activeSelf}, baritone {weapons.baritone.activeSelf}, Running {anim.GetBool("Running")}");
+Input.mousePosition = Camera.main.WorldToScreenPoint(tower.transform.position);
+Input.Press("mouse 0");
+Engine.Frame();
+var shot = Engine.scene[^1];
+var v = shot.GetComponent<Rigidbody2D>().velocity;
+Say("Clicked at the receiver", $"wave velocity ({v.x:0.00}, {v.y:0.00})");
+Engine.Contact(shot, tower);
+Engine.Frame();
+Say("Wave hit the receiver", $"hasRecieved {reciever.hasRecieved}, green {tower.GetComponent<SpriteRenderer>().sprite == greenTower}, door Opened {door.Opened}");
+Engine.Contact(player, doorway);
+Say("Player entered the door", "next level");
