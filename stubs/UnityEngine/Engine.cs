@@ -18,6 +18,7 @@ namespace UnityEngine
             Input.axes.Clear();
             Input.held.Clear();
             Input.down.Clear();
+            Input.mousePosition = default;
             SceneManagement.SceneManager.LoadScene(0);
         }
 
@@ -37,7 +38,7 @@ namespace UnityEngine
         public static void Contact(GameObject a, GameObject b)
         {
             Collider2D ca = a.GetComponent<Collider2D>(), cb = b.GetComponent<Collider2D>();
-            bool trigger = (ca?.isTrigger ?? false) || (cb?.isTrigger ?? false);
+            bool trigger = ca?.isTrigger == true || cb?.isTrigger == true;
             foreach (var (self, other, collider) in new[] { (a, b, cb), (b, a, ca) })
                 foreach (var m in self.components.OfType<MonoBehaviour>().ToList())
                     if (trigger) Send(m, "OnTriggerEnter2D", collider);
