@@ -9,6 +9,6 @@ public class CameraController : MonoBehaviour
     {
         // Follows the player with a fixed offset each frame; Pos keeps the camera's z behind the
         // scene.
-        transform.position = Player.position + Pos;
+        if (Player != null) transform.position = Player.position + Pos;
     }
 }

@@ -76,7 +76,7 @@ public class JobTests
     [Fact]
     public void CameraFollowsThePlayerAtItsOffset()
     {
-        var player = new GameObject();
+        var player = new GameObject { tag = "Player" };
         var cam = new GameObject().AddComponent<CameraController>();
         cam.Player = player.transform;
         cam.Pos = new Vector3(0f, 0.5f, -10f);
@@ -85,6 +85,8 @@ public class JobTests
         player.transform.position = new Vector3(5f, 1f, 0f);
         Engine.Frame();
         Assert.Equal(new Vector3(5f, 1.5f, -10f), cam.transform.position);
+        Engine.Contact(player, new GameObject().AddComponent<Murder>().gameObject);
+        Engine.Frame();
     }
 
     [Fact]

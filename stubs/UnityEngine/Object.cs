@@ -9,8 +9,9 @@ namespace UnityEngine
     {
         internal bool destroyed;
         internal float due = float.MaxValue;
+        internal virtual bool Gone => destroyed;
 
-        public static bool operator ==(Object a, Object b) => a is null || a.destroyed ? b is null || b.destroyed : ReferenceEquals(a, b);
+        public static bool operator ==(Object a, Object b) => a is null || a.Gone ? b is null || b.Gone : ReferenceEquals(a, b);
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object other) => base.Equals(other);
         public override int GetHashCode() => base.GetHashCode();
@@ -64,6 +65,7 @@ namespace UnityEngine
     {
         internal bool started;
         public GameObject gameObject { get; internal set; }
+        internal override bool Gone => destroyed || gameObject.destroyed;
         public Transform transform => gameObject.transform;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
@@ -80,7 +82,8 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        public Vector3 position;
+        Vector3 at;
+        public Vector3 position { get => this == null ? throw new NullReferenceException() : at; set => at = value; }
         public Quaternion rotation;
 
         public void Translate(Vector3 translation) => position = position + translation;
