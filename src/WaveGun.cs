@@ -42,10 +42,10 @@ public class WaveGun : MonoBehaviour
         Vector2 target = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 
         // The mouse is converted from screen to world here, the reverse of the aiming in Update.
-        Vector2 targetScreenPos = Camera.main.ScreenToWorldPoint(target);
+        Vector2 targetWorldPos = Camera.main.ScreenToWorldPoint(target);
 
         // If the mouse sits exactly on the spawn point, dir is zero and the wave gets no velocity.
-        Vector2 dir = targetScreenPos - mypos;
+        Vector2 dir = targetWorldPos - mypos;
         var angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
 
         Vector2 direction = dir.normalized;
