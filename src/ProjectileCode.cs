@@ -30,9 +30,8 @@ public class ProjectileCode : MonoBehaviour
 
     void FixedUpdate()
     {
-        float newXVel = r2d.velocity.x;
         // Sideways speed is forced back to the launch value; only a wall hit flips its sign.
-        if (xVel != newXVel)
+        if (xVel != r2d.velocity.x)
         {
             r2d.velocity = new Vector2(xVel, r2d.velocity.y); 
         }

@@ -48,9 +48,7 @@ public class WaveGun : MonoBehaviour
         Vector2 dir = targetWorldPos - mypos;
         var angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
 
-        Vector2 direction = dir.normalized;
-
-        rb.velocity = direction * waveSpeed;
+        rb.velocity = dir.normalized * waveSpeed;
         wave.transform.LookAt(target);
         // This overwrites the LookAt rotation, so only the z angle along dir is kept.
         rb.transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
